@@ -1,0 +1,53 @@
+using System;
+using Analytics.Functions;
+using Analytics.Parameters;
+using Analytics.LinearAlgebra;
+using Mathematics.LA;
+
+namespace Analytics.Functions
+{
+	/// <summary>
+	/// This function has the same name "Area" as QuadAreaFunction; the two differ only in argument
+	/// count, three points here versus four.
+	/// </summary>
+	public sealed class TriangleAreaFunction : Function
+	{
+		protected override string GetName()
+		{
+			return "Area";
+		}
+
+		protected override int GetArgumentCount()
+		{
+			return 3;
+		}
+		protected override Type[] GetArgumentTypes()
+		{
+			return new Type[] { LATypes.Vector3DType, LATypes.Vector3DType, LATypes.Vector3DType };
+		}
+		protected override int GetParameterCount()
+		{
+			return 0;
+		}
+		protected override Type[] GetParameterTypes()
+		{
+			return null;
+		}
+		protected override Type GetResultType()
+		{
+			return Types.RealType;
+		}
+
+
+		protected override object DoCalculate(object[] parameters, object[] arguments)
+		{
+			Vector3D a=(Vector3D)arguments[0];
+			Vector3D b=(Vector3D)arguments[1];
+			Vector3D c=(Vector3D)arguments[2];
+			return Vector3D.TriangleArea(a,b,c);
+		}
+
+
+	}
+
+}

@@ -1,0 +1,50 @@
+using System;
+using Analytics.Functions;
+using Analytics.Parameters;
+using Analytics.LinearAlgebra;
+using Mathematics.LA;
+
+namespace Analytics.Functions
+{
+	public sealed class VectorCrossFunction : Function
+	{
+		protected override string GetName()
+		{
+			return "Cross";
+		}
+
+		protected override int GetArgumentCount()
+		{
+			return 2;
+		}
+		protected override Type[] GetArgumentTypes()
+		{
+			return new Type[] { LATypes.Vector3DType, LATypes.Vector3DType };
+		}
+		protected override int GetParameterCount()
+		{
+			return 0;
+		}
+		protected override Type[] GetParameterTypes()
+		{
+			return null;
+		}
+		protected override Type GetResultType()
+		{
+			return LATypes.Vector3DType;
+		}
+
+
+		protected override object DoCalculate(object[] parameters, object[] arguments)
+		{
+			Vector3D a=(Vector3D)arguments[0];
+			Vector3D b=(Vector3D)arguments[1];
+			// The cross product is the Vector3D * operator; its result must be a Vector3D to match
+			// GetResultType.
+			return a*b;
+		}
+
+
+	}
+
+}
