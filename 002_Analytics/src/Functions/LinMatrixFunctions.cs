@@ -138,7 +138,7 @@ namespace Analytics.Functions
     {
         protected override double[] Func(double[,] x1, double[] x2)
         {
-            Matrix matrix = new Matrix(x1);
+            RMatrix matrix = new RMatrix(x1);
 
             double[] solution;
 

@@ -4,7 +4,6 @@ using Analytics;
 using Analytics.Operators.Collections;
 using Mathematics;
 using Mathematics.LA;
-using Mathematics.Algebra;
 
 namespace Analytics.Operators
 {
