@@ -66,12 +66,12 @@ namespace Analytics.Functions
         protected override double[,] Func(double p1, double p2, double[,] x)
         {
             // The indexes arrive as doubles from the evaluator, so non-integers are rejected
-            // before the truncating casts below.
+            // before they are rounded below.
             Utilities.CheckIntegerArgument(p1, this.Name);
             Utilities.CheckIntegerArgument(p2, this.Name);
 
-            int i = ((int)p1);
-            int j = ((int)p2);
+            int i = ((int)Math.Round(p1));
+            int j = ((int)Math.Round(p2));
 
             RMatrix matrix = new RMatrix(x);
 

@@ -1,6 +1,5 @@
 using System;
 using Analytics.Functions;
-using Analytics.Parameters;
 using Analytics.LinearAlgebra;
 using Mathematics.LA;
 

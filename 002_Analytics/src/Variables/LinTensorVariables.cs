@@ -98,12 +98,12 @@ namespace Analytics.Variables
         }
         public override object GetItemValue(int[] indexes)
         {
-            // A negative index marks the sliced dimension, so the other index selects a column as
-            // a Vector3D.
+            // A negative index marks the sliced dimension, so the other index selects a column
+            // (T[:,j]) or a row (T[i,:]) as a Vector3D.
             if (indexes[0] < 0)
                 return this.tensor.GetColumn(indexes[1]);
             else if (indexes[1] < 0)
-                return this.tensor.GetColumn(indexes[0]);
+                return this.tensor.GetRow(indexes[0]);
             else
             {
                 return tensor[indexes[0], indexes[1]];
