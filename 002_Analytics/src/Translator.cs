@@ -185,5 +185,18 @@ namespace Analytics
         {
             return Parser.Parse(formula).Compile(context);
         }
+
+        /// <summary>
+        /// Differentiates a real formula in one variable; the other variables count as constants.
+        /// </summary>
+        /// <param name="formula">The formula text.</param>
+        /// <param name="variable">Name of the variable.</param>
+        /// <returns>The simplified derivative, as formula text for this translator.</returns>
+        public string Derivative(string formula, string variable)
+        {
+            Type type = BuildFormula(formula).ResultType;
+            if (type != Types.RealType) throw new ArgumentTypeException(Types.RealType, type);
+            return Expression.Derivative(Parser.Parse(formula), variable);
+        }
     }
 }
