@@ -88,7 +88,7 @@ namespace Numerics.ODE
         /// </summary>
         protected Variable GetParameters(string index)
         {
-            int len = _parameters.Length;
+            int len = Utilities.SafeArrayLength(_parameters);
             Variable _v = null;
 
             for (int i = 0; i < len; i++)
