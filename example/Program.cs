@@ -28,7 +28,9 @@ class Program
         SolverOptions options = new SolverOptions();
         foreach (FunctionPoint point in FunctionAnalyser.Analyse(f, new RootFinder(), options, -3, 3, 6))
         {
-            Console.WriteLine(point.PointType + " at x = " + Math.Round(point.Variable, 4) + ", f = " + Math.Round(point.Value, 4));
+            // Adding 0.0 prints a rounded -0 as 0.
+            Console.WriteLine(point.PointType + " at x = " + (Math.Round(point.Variable, 4) + 0.0)
+                + ", f = " + (Math.Round(point.Value, 4) + 0.0));
         }
 
         // The right-hand side of an oscillator y1' = y2, y2' = -k*y1.

@@ -147,47 +147,11 @@ namespace Mathematics.Numerics
         /// <returns>The result; Converged is true only for a root within [a - Precision, b + Precision].</returns>
         public SolverResult Solve(Function1D f, Function1D df, double a, double b, SolverOptions opt, ref double x)
         {
-            if (!double.IsFinite(a) || !double.IsFinite(b))
-            {
-                return new SolverResult(false);
-            }
-
-            if (a > b)
-            {
-                double t = a;
-                a = b;
-                b = t;
-            }
-
-            double eps = opt.Precision;
-            double feps = eps * eps;
             double fa = f.F(a), fb = f.F(b);
+            bool bracketed = double.IsFinite(fa) && double.IsFinite(fb) && Math.Sign(fa) != Math.Sign(fb);
             double root;
-            int iterations;
-            bool stopped;
-
-            if (double.IsFinite(fa) && Math.Abs(fa) <= feps)
-            {
-                root = a;
-                iterations = 0;
-                stopped = true;
-            }
-            else if (double.IsFinite(fb) && Math.Abs(fb) <= feps)
-            {
-                root = b;
-                iterations = 0;
-                stopped = true;
-            }
-            else if (double.IsFinite(fa) && double.IsFinite(fb) && Math.Sign(fa) != Math.Sign(fb))
-            {
-                stopped = Bracketed(f, df, a, b, fa, opt, out root, out iterations);
-            }
-            else
-            {
-                stopped = Newton(f, df, 0.5 * (a + b), opt, out root, out iterations);
-            }
-
-            bool converged = stopped && root >= a - eps && root <= b + eps;
+            bool converged = Iterate(f, df, a, b, fa, bracketed, opt, out root)
+                && root >= a - opt.Precision && root <= b + opt.Precision;
 
             if (converged)
             {
@@ -198,20 +162,20 @@ namespace Mathematics.Numerics
         }
 
         /// <summary>
-        /// Newton iteration inside the bracket [lo, hi] (f(lo) has the sign of flo and f(hi) the
-        /// opposite one); a step leaving the bracket, or a zero derivative, is replaced by bisection.
+        /// Newton iteration from the midpoint of [lo, hi]. When the root is bracketed (f(lo) has
+        /// the sign of flo and f(hi) another one) the bracket is kept, and a step that leaves it is
+        /// replaced by bisection; otherwise a zero or non-finite step stops without convergence.
         /// </summary>
-        private static bool Bracketed(Function1D f, Function1D df, double lo, double hi, double flo,
-            SolverOptions opt, out double root, out int iterations)
+        /// <returns>True when a stop criterion was met.</returns>
+        private static bool Iterate(Function1D f, Function1D df, double lo, double hi, double flo, bool bracketed,
+            SolverOptions opt, out double root)
         {
             double eps = opt.Precision;
-            double xc = 0.5 * (lo + hi);
-            iterations = 0;
+            root = 0.5 * (lo + hi);
 
-            while (true)
+            for (int iterations = 0; ; iterations++)
             {
-                root = xc;
-                double fc = f.F(xc);
+                double fc = f.F(root);
 
                 if (!double.IsFinite(fc))
                 {
@@ -228,92 +192,30 @@ namespace Mathematics.Numerics
                     return false;
                 }
 
-                iterations++;
-
-                if (Math.Sign(fc) == Math.Sign(flo))
+                if (bracketed && Math.Sign(fc) == Math.Sign(flo))
                 {
-                    lo = xc;
+                    lo = root;
                     flo = fc;
                 }
-                else
+                else if (bracketed)
                 {
-                    hi = xc;
+                    hi = root;
                 }
 
-                double d = df.F(xc);
-                double xn = double.NaN;
-
-                if (d != 0.0 && double.IsFinite(d))
-                {
-                    xn = xc - fc / d;
-                }
+                double next = root - fc / df.F(root);
 
                 // NaN fails both comparisons, so it also falls back to bisection.
-                if (!(xn > Math.Min(lo, hi) && xn < Math.Max(lo, hi)))
+                if (bracketed && !(next > Math.Min(lo, hi) && next < Math.Max(lo, hi)))
                 {
-                    xn = 0.5 * (lo + hi);
+                    next = 0.5 * (lo + hi);
                 }
-
-                double step = xn - xc;
-                xc = xn;
-                root = xc;
-
-                if (Math.Abs(step) <= eps)
-                {
-                    return true;
-                }
-            }
-        }
-
-        /// <summary>
-        /// Plain Newton iteration from x0; stops without convergence on a zero or non-finite
-        /// derivative or a non-finite value.
-        /// </summary>
-        private static bool Newton(Function1D f, Function1D df, double x0, SolverOptions opt,
-            out double root, out int iterations)
-        {
-            double eps = opt.Precision;
-            double xc = x0;
-            iterations = 0;
-
-            while (true)
-            {
-                root = xc;
-                double fc = f.F(xc);
-
-                if (!double.IsFinite(fc))
+                else if (!double.IsFinite(next))
                 {
                     return false;
                 }
 
-                if (Math.Abs(fc) <= eps * eps)
-                {
-                    return true;
-                }
-
-                if (iterations >= opt.MaxIterations)
-                {
-                    return false;
-                }
-
-                iterations++;
-                double d = df.F(xc);
-
-                if (d == 0.0 || !double.IsFinite(d))
-                {
-                    return false;
-                }
-
-                double xn = xc - fc / d;
-
-                if (!double.IsFinite(xn))
-                {
-                    return false;
-                }
-
-                double step = xn - xc;
-                xc = xn;
-                root = xc;
+                double step = next - root;
+                root = next;
 
                 if (Math.Abs(step) <= eps)
                 {
