@@ -48,14 +48,14 @@ namespace Analytics
                 if (typeof(Function).IsAssignableFrom(type))
                 {
                     Function function = (Function)Activator.CreateInstance(type);
-                    if (!functions.Any(f => f.Name == function.Name && Same(f.ParameterTypes, function.ParameterTypes)
-                        && Same(f.ArgumentTypes, function.ArgumentTypes)))
+                    if (!functions.Any(f => f.Name == function.Name && Fit(f.ParameterTypes, function.ParameterTypes, true)
+                        && Fit(f.ArgumentTypes, function.ArgumentTypes, true)))
                         functions.Add(function);
                 }
                 else if (typeof(Operator).IsAssignableFrom(type))
                 {
                     Operator op = (Operator)Activator.CreateInstance(type);
-                    if (!operators.Any(o => o.Sign == op.Sign && Same(o.OperandTypes, op.OperandTypes)))
+                    if (!operators.Any(o => o.Sign == op.Sign && Fit(o.OperandTypes, op.OperandTypes, true)))
                         operators.Add(op);
                 }
                 else if (typeof(Variable).IsAssignableFrom(type) && type.GetConstructor(new Type[] { typeof(string) }) != null)
@@ -67,11 +67,6 @@ namespace Analytics
 
         internal Context()
         {
-        }
-
-        static bool Same(Type[] a, Type[] b)
-        {
-            return a.SequenceEqual(b);
         }
 
         /// <summary>
@@ -87,24 +82,26 @@ namespace Analytics
             return true;
         }
 
+        /// <summary>
+        /// The first item that fits with exact types, else the first that fits by assignment, else null.
+        /// </summary>
+        static T Find<T>(List<T> items, Func<T, bool, bool> fits) where T : class
+        {
+            return items.FirstOrDefault(item => fits(item, true)) ?? items.FirstOrDefault(item => fits(item, false));
+        }
+
         internal Operator FindOperator(char sign, Type[] operandTypes)
         {
-            foreach (bool exact in new bool[] { true, false })
-            {
-                Operator op = operators.FirstOrDefault(o => o.Sign == sign && Fit(o.OperandTypes, operandTypes, exact));
-                if (op != null) return op;
-            }
+            Operator op = Find(operators, (o, exact) => o.Sign == sign && Fit(o.OperandTypes, operandTypes, exact));
+            if (op != null) return op;
             throw new OperationForbiddenException(sign, operandTypes[0], operandTypes.Length > 1 ? operandTypes[1] : null);
         }
 
         internal Function FindFunction(string name, Type[] parameterTypes, Type[] argumentTypes)
         {
-            foreach (bool exact in new bool[] { true, false })
-            {
-                Function function = functions.FirstOrDefault(f => f.Name == name
-                    && Fit(f.ParameterTypes, parameterTypes, exact) && Fit(f.ArgumentTypes, argumentTypes, exact));
-                if (function != null) return function;
-            }
+            Function function = Find(functions, (f, exact) => f.Name == name
+                && Fit(f.ParameterTypes, parameterTypes, exact) && Fit(f.ArgumentTypes, argumentTypes, exact));
+            if (function != null) return function;
             throw new WrongArgumentException("No function fits these types.", name,
                 "{" + string.Join(", ", parameterTypes.Select(ArgumentTypeException.TypeName)) + "}("
                 + string.Join(", ", argumentTypes.Select(ArgumentTypeException.TypeName)) + ")");
@@ -116,15 +113,12 @@ namespace Analytics
         internal Variable CreateVariable(string name, object value)
         {
             Type type = value == null ? null : value.GetType();
-            foreach (bool exact in new bool[] { true, false })
+            Variable kind = Find(variableKinds, (v, exact) => type != null && Fit(new Type[] { v.ValueType }, new Type[] { type }, exact));
+            if (kind != null)
             {
-                Variable kind = variableKinds.FirstOrDefault(v => type != null && Fit(new Type[] { v.ValueType }, new Type[] { type }, exact));
-                if (kind != null)
-                {
-                    Variable variable = (Variable)Activator.CreateInstance(kind.GetType(), name);
-                    variable.Value = value;
-                    return variable;
-                }
+                Variable variable = (Variable)Activator.CreateInstance(kind.GetType(), name);
+                variable.Value = value;
+                return variable;
             }
             throw new ArgumentException("No variable holds values of type " + ArgumentTypeException.TypeName(type) + ".");
         }
