@@ -6,8 +6,8 @@ namespace Analytics
     /// <summary>
     /// A symbolic expression, read from and written as formula text. Its operators build the
     /// expression tree and fold numbers and the identities x+0, x*1, x*0, x/1, 0/x, --x, x^1,
-    /// x^0, x-x and sqrt(0), so a zero reduces to Symbols.ZeroString. As in C#, ^ binds looser
-    /// than *.
+    /// x^0, x-x and sqrt(0), so a zero reduces to Symbols.ZeroString; x*0, 0/x and x-x are not
+    /// folded when x holds NaN or Infinity. As in C#, ^ binds looser than *.
     /// </summary>
     public sealed class Expression
     {
@@ -152,6 +152,14 @@ namespace Analytics
             return double.IsNaN(result) || double.IsInfinity(result) ? null : Number(result);
         }
 
+        /// <summary>
+        /// True when the expression holds neither Symbols.NaNName nor Symbols.InfinityString.
+        /// </summary>
+        static bool IsFinite(BaseExpression e)
+        {
+            return !e.Contains(Symbols.NaNName) && !e.Contains(Symbols.InfinityString);
+        }
+
         static BaseExpression Binary(char sign, BaseExpression a, BaseExpression b)
         {
             return new OperatorExpression(sign, OperatorForm.Binary, a, b);
@@ -192,7 +200,7 @@ namespace Analytics
             OperatorExpression minus = AsOperator(b, Symbols.SubtractOperator, OperatorForm.Prefix);
             if (IsNumber(b, 0)) return a;
             if (IsNumber(a, 0)) return Negate(b);
-            if (Same(a, b)) return Number(0);
+            if (Same(a, b) && IsFinite(a)) return Number(0);
             if (minus != null) return Add(a, minus.Operands[0]);
             if (TryNumber(b, out y) && y < 0 && !TryNumber(a, out x)) return Add(a, Number(-y));
             return Fold(a, b, (p, q) => p - q) ?? Binary(Symbols.SubtractOperator, a, b);
@@ -201,7 +209,7 @@ namespace Analytics
         static BaseExpression Multiply(BaseExpression a, BaseExpression b)
         {
             double x, y;
-            if (IsNumber(a, 0) || IsNumber(b, 0)) return Number(0);
+            if ((IsNumber(a, 0) || IsNumber(b, 0)) && IsFinite(a) && IsFinite(b)) return Number(0);
             if (IsNumber(a, 1)) return b;
             if (IsNumber(b, 1)) return a;
             if (IsNumber(a, -1)) return Negate(b);
@@ -218,7 +226,7 @@ namespace Analytics
         static BaseExpression Divide(BaseExpression a, BaseExpression b)
         {
             if (IsNumber(b, 1)) return a;
-            if (IsNumber(a, 0) && !IsNumber(b, 0)) return Number(0);
+            if (IsNumber(a, 0) && !IsNumber(b, 0) && IsFinite(b)) return Number(0);
             return Fold(a, b, (p, q) => p / q) ?? Binary(Symbols.DivideOperator, a, b);
         }
 

@@ -69,7 +69,7 @@ namespace Scientific.Tests.Analytics
             Eq(t, "∏b", 12.0);
             Eq(t, "#a", 2.0);
             Eq(t, "√(b ^ 2)", new double[] { 3, 4 });
-            Eq(t, "exp(a - a)", new double[] { 1, 1 });
+            Near(t, "exp(a)", new double[] { Math.Exp(1), Math.Exp(2) });
             Near(t, "root{2}(b ^ 2)", new double[] { 3, 4 });
             Eq(t, "Array{3}(1.5)", new double[] { 1.5, 1.5, 1.5 });
             Eq(t, "Min(b)", 3.0);
@@ -119,7 +119,8 @@ namespace Scientific.Tests.Analytics
         public void A3_BooleanArraysAndMatrices()
         {
             Translator t = New(("a", new double[] { 1, 2 }), ("m", M),
-                ("p", new[] { true, false }), ("mb", new[,] { { true, false }, { false, false } }));
+                ("p", new[] { true, false }), ("mb", new[,] { { true, false }, { false, false } }),
+                ("mc", new[,] { { true, false, true }, { false, false, true } }));
             Eq(t, "a > 1", new[] { false, true });
             Eq(t, "2 ≤ a", new[] { false, true });
             Eq(t, "a ≠ a * 2", new[] { true, true });
@@ -136,9 +137,9 @@ namespace Scientific.Tests.Analytics
             Eq(t, "Count{true}(p) + 10 * Count{false}(a > 0)", 1.0);
             Eq(t, "Array{2}(true)", new[] { true, true });
             Eq(t, "Matrix{1, 2}(false)", new[,] { { false, false } });
-            Eq(t, "Row{0}(mb)", new[] { true, false });
-            Eq(t, "Column{0}(mb)", new[] { true, false });
-            Eq(t, "RowCount(mb) + 10 * ColumnCount(Matrix{1, 3}(true))", 32.0);
+            Eq(t, "Row{0}(mc)", new[] { true, false, true });
+            Eq(t, "Column{0}(mc)", new[] { true, false });
+            Eq(t, "RowCount(mc) + 10 * ColumnCount(mc)", 32.0);
             Eq(t, "#p + 10 * #mb", 42.0);
         }
 
@@ -189,6 +190,8 @@ namespace Scientific.Tests.Analytics
             Eq(t, "T × Vector(1, 1, 1)", new Vector3D(3, 1, 2));
             Eq(t, "Vector(1, 1, 1) × T", new Vector3D(1, 3, 2));
             Eq(t, "T ^ 2", new Tensor3D(1, 4, 0, 0, 1, 0, 0, 0, 4));
+            Eq(t, "T ^ 2.9999999", new Tensor3D(1, 6, 0, 0, 1, 0, 0, 0, 8));
+            Eq(t, "Inverse(TensorD(0.0001, 0.0001, 0.0001))", new Tensor3D(10000, 0, 0, 0, 10000, 0, 0, 0, 10000));
             Eq(t, "T ^ -1 ≈ Inverse(T)", true);
             Eq(t, "T ≈ T'", false);
             Eq(t, "if(Invariant3(T) > 0, T, TensorD(0, 0, 0))", new Tensor3D(1, 2, 0, 0, 1, 0, 0, 0, 2));
@@ -280,25 +283,39 @@ namespace Scientific.Tests.Analytics
             Assert.Equal(35.0, f.Calculate());
         }
 
+        static Translator ErrorCases()
+        {
+            return New(("a", new double[] { 1, 2 }), ("p", new[] { true }),
+                ("v", new Vector3D(1, 2, 3)), ("T", new Tensor3D(1, 2, 0, 0, 1, 0, 0, 0, 1)));
+        }
+
+        // No class fits, or the text does not parse: BuildFormula throws.
         [Theory]
         [InlineData("p + 1", typeof(OperationForbiddenException))]
+        [InlineData("Determinant(a)", typeof(WrongArgumentException))]
+        [InlineData("x + 1", typeof(FormatException))]
+        [InlineData("(a +", typeof(FormatException))]
+        public void ErrorPaths_ThrowOnBuild(string formula, Type exception)
+        {
+            Assert.Throws(exception, () => ErrorCases().BuildFormula(formula));
+        }
+
+        // The formula builds; its class refuses the values when it is calculated.
+        [Theory]
         [InlineData("T * v", typeof(OperationForbiddenException))]
         [InlineData("v * T", typeof(OperationForbiddenException))]
-        [InlineData("Determinant(a)", typeof(WrongArgumentException))]
         [InlineData("Array{-1}(1)", typeof(WrongArgumentException))]
         [InlineData("Array{2.5}(1)", typeof(WrongArgumentException))]
         [InlineData("root{-2}(4)", typeof(WrongArgumentException))]
         [InlineData("root{2.5}(a)", typeof(WrongArgumentException))]
         [InlineData("T ^ 0.5", typeof(WrongArgumentException))]
         [InlineData("Inverse(Tensor(1, 2, 3, 2, 4, 6, 0, 0, 1))", typeof(ArgumentException))]
+        [InlineData("Inverse(TensorD(0, 0, 0))", typeof(ArgumentException))]
         [InlineData("PrincipalSymmetric(T)", typeof(WrongArgumentException))]
-        [InlineData("x + 1", typeof(FormatException))]
-        [InlineData("(a +", typeof(FormatException))]
-        public void ErrorPaths_Throw(string formula, Type exception)
+        public void ErrorPaths_ThrowOnCalculate(string formula, Type exception)
         {
-            Translator t = New(("a", new double[] { 1, 2 }), ("p", new[] { true }),
-                ("v", new Vector3D(1, 2, 3)), ("T", new Tensor3D(1, 2, 0, 0, 1, 0, 0, 0, 1)));
-            Assert.Throws(exception, () => Calc(t, formula));
+            var f = ErrorCases().BuildFormula(formula);
+            Assert.Throws(exception, () => f.Calculate());
         }
     }
 }

@@ -138,10 +138,13 @@ namespace Scientific.Tests.Numerics
         }
 
         // Rules: analysis
-        [Fact]
-        public void Analyse_Cube_ZeroAlsoInflection()
+        // With N = 2 the zero lies on the shared subinterval end, which is returned as it is.
+        [Theory]
+        [InlineData(3)]
+        [InlineData(2)]
+        public void Analyse_Cube_ZeroAlsoInflection(int n)
         {
-            var pts = Analyse("x^3", -1, 1, 3);
+            var pts = Analyse("x^3", -1, 1, n);
             Assert.Equal(2, pts.Length);
             Assert.Single(pts, p => p.PointType == PointType.Stationary && Math.Abs(p.Variable) < 1e-6);
             Assert.Single(pts, p => p.PointType == PointType.Inflection && Math.Abs(p.Variable) < 1e-6);
@@ -152,6 +155,8 @@ namespace Scientific.Tests.Numerics
         {
             // No zero of x^2+1 anywhere; its derivative's zero (0) lies outside [1, 3].
             Assert.Null(Analyse("x^2 + 1", 1, 3, 2));
+            // Newton starts at 0, where the slope of sqrt is infinite: a zero step is no zero.
+            Assert.Null(Analyse("sqrt(x) - 2", -1, 1, 1));
         }
 
         // Rules: error paths

@@ -27,10 +27,10 @@ namespace Analytics.Operators
         {
             Mathematics.LA.Tensor3D tensor = (Mathematics.LA.Tensor3D)operand1;
             double power = (double)operand2;
-            // The check comes before the cast because the cast truncates toward zero, so an
-            // unchecked 2.5 would become 2.
+            // The check comes before the cast so that a non-integer such as 2.5 is refused; the
+            // value is rounded because a value such as 2.9999999 passes the check.
             Analytics.Utilities.CheckIntegerArgument(power, "Tensor3D power");
-            int power_ = (int)power;
+            int power_ = (int)System.Math.Round(power);
             Mathematics.LA.Tensor3D result = tensor.Power(power_);
             return result;
         }

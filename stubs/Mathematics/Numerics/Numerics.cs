@@ -134,9 +134,10 @@ namespace Mathematics.Numerics
         }
 
         /// <summary>
-        /// Looks for a root of f in [a, b]. When f changes sign over the interval (or vanishes at an
-        /// end) a Newton method safeguarded by bisection keeps the root bracketed; otherwise plain
-        /// Newton iteration starts from the midpoint, which also finds double roots.
+        /// Looks for a root of f in [a, b]. When f vanishes at exactly one end, that end is the root.
+        /// When f changes sign over the interval a Newton method safeguarded by bisection keeps the
+        /// root bracketed; otherwise plain Newton iteration starts from the midpoint, which also
+        /// finds double roots.
         /// </summary>
         /// <param name="f">The function.</param>
         /// <param name="df">Its derivative.</param>
@@ -148,6 +149,13 @@ namespace Mathematics.Numerics
         public SolverResult Solve(Function1D f, Function1D df, double a, double b, SolverOptions opt, ref double x)
         {
             double fa = f.F(a), fb = f.F(b);
+
+            if ((fa == 0.0) != (fb == 0.0))
+            {
+                x = fa == 0.0 ? a : b;
+                return new SolverResult(true);
+            }
+
             bool bracketed = double.IsFinite(fa) && double.IsFinite(fb) && Math.Sign(fa) != Math.Sign(fb);
             double root;
             bool converged = Iterate(f, df, a, b, fa, bracketed, opt, out root)
@@ -209,7 +217,7 @@ namespace Mathematics.Numerics
                 {
                     next = 0.5 * (lo + hi);
                 }
-                else if (!double.IsFinite(next))
+                else if (!double.IsFinite(next) || next == root)
                 {
                     return false;
                 }
