@@ -50,12 +50,12 @@ namespace Numerics.Approximation
         /// <summary>
         /// Returns the model as text and the names of its coefficients in order.
         /// </summary>
-        private protected abstract string GetModel(out string[] coefficientNames);
+        protected abstract string GetModel(out string[] coefficientNames);
 
         /// <summary>
         /// Stores the variable names and adds them to the translator, as arrays for a vector basis.
         /// </summary>
-        private protected void CreateVariables(string[] names)
+        protected void CreateVariables(string[] names)
         {
             variables = names;
             AddNames(names, GetVariableType());
@@ -193,7 +193,7 @@ namespace Numerics.Approximation
             return Mathematics.ValueType.Scalar;
         }
 
-        private protected override string GetModel(out string[] coefficientNames)
+        protected override string GetModel(out string[] coefficientNames)
         {
             int n = Utilities.SafeArrayLength(functions);
             coefficientNames = new string[n];
@@ -208,7 +208,9 @@ namespace Numerics.Approximation
 
         // DEFAULT CONSTRUCTOR
 
-        protected LinearScalarBasis() { }
+        protected LinearScalarBasis()
+        {
+        }
 
         // CONSTRUCTOR
 
@@ -241,7 +243,7 @@ namespace Numerics.Approximation
         /// </summary>
         protected string[] coefficients;
 
-        private protected override string GetModel(out string[] coefficientNames)
+        protected override string GetModel(out string[] coefficientNames)
         {
             coefficientNames = coefficients;
             return Utilities.SafeArrayLength(functions) == 0 ? string.Empty : functions[0];
@@ -249,7 +251,9 @@ namespace Numerics.Approximation
 
         // DEFAULT CONSTRUCTOR
 
-        protected NonlinearBasis() { }
+        protected NonlinearBasis()
+        {
+        }
 
         // CONSTRUCTOR
 

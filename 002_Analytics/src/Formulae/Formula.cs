@@ -61,9 +61,15 @@ namespace Analytics.Formulae
             this.value = value;
         }
 
-        protected override Type GetResultType() { return value.GetType(); }
+        protected override Type GetResultType()
+        {
+            return value.GetType();
+        }
 
-        protected override object DoCalculate() { return value; }
+        protected override object DoCalculate()
+        {
+            return value;
+        }
     }
 
     /// <summary>
@@ -78,9 +84,15 @@ namespace Analytics.Formulae
             this.variable = variable;
         }
 
-        protected override Type GetResultType() { return variable.ValueType; }
+        protected override Type GetResultType()
+        {
+            return variable.ValueType;
+        }
 
-        protected override object DoCalculate() { return variable.Value; }
+        protected override object DoCalculate()
+        {
+            return variable.Value;
+        }
     }
 
     /// <summary>
@@ -117,7 +129,10 @@ namespace Analytics.Formulae
             type = variable.GetItemType(pattern);
         }
 
-        protected override Type GetResultType() { return type; }
+        protected override Type GetResultType()
+        {
+            return type;
+        }
 
         protected override object DoCalculate()
         {
@@ -150,9 +165,15 @@ namespace Analytics.Formulae
             op = context.FindOperator(sign, GetTypes(operands));
         }
 
-        protected override Type GetResultType() { return op.ReturnType; }
+        protected override Type GetResultType()
+        {
+            return op.ReturnType;
+        }
 
-        protected override object DoCalculate() { return op.Calculate(Calculate(operands)); }
+        protected override object DoCalculate()
+        {
+            return op.Calculate(Calculate(operands));
+        }
     }
 
     /// <summary>
@@ -171,7 +192,10 @@ namespace Analytics.Formulae
             function = context.FindFunction(name, GetTypes(parameters), GetTypes(arguments));
         }
 
-        protected override Type GetResultType() { return function.ResultType; }
+        protected override Type GetResultType()
+        {
+            return function.ResultType;
+        }
 
         protected override object DoCalculate()
         {

@@ -49,15 +49,30 @@ namespace Analytics.Functions
     {
         protected abstract R Func(X x);
 
-        protected override int GetArgumentCount() { return 1; }
+        protected override int GetArgumentCount()
+        {
+            return 1;
+        }
 
-        protected override Type[] GetArgumentTypes() { return new Type[] { typeof(X) }; }
+        protected override Type[] GetArgumentTypes()
+        {
+            return new Type[] { typeof(X) };
+        }
 
-        protected override int GetParameterCount() { return 0; }
+        protected override int GetParameterCount()
+        {
+            return 0;
+        }
 
-        protected override Type[] GetParameterTypes() { return null; }
+        protected override Type[] GetParameterTypes()
+        {
+            return null;
+        }
 
-        protected override Type GetResultType() { return typeof(R); }
+        protected override Type GetResultType()
+        {
+            return typeof(R);
+        }
 
         protected override object DoCalculate(object[] parameters, object[] arguments)
         {
@@ -72,15 +87,30 @@ namespace Analytics.Functions
     {
         protected abstract R Func(P p, X x);
 
-        protected override int GetArgumentCount() { return 1; }
+        protected override int GetArgumentCount()
+        {
+            return 1;
+        }
 
-        protected override Type[] GetArgumentTypes() { return new Type[] { typeof(X) }; }
+        protected override Type[] GetArgumentTypes()
+        {
+            return new Type[] { typeof(X) };
+        }
 
-        protected override int GetParameterCount() { return 1; }
+        protected override int GetParameterCount()
+        {
+            return 1;
+        }
 
-        protected override Type[] GetParameterTypes() { return new Type[] { typeof(P) }; }
+        protected override Type[] GetParameterTypes()
+        {
+            return new Type[] { typeof(P) };
+        }
 
-        protected override Type GetResultType() { return typeof(R); }
+        protected override Type GetResultType()
+        {
+            return typeof(R);
+        }
 
         protected override object DoCalculate(object[] parameters, object[] arguments)
         {
@@ -95,15 +125,30 @@ namespace Analytics.Functions
     {
         protected abstract R Func(P1 p1, P2 p2, X x);
 
-        protected override int GetArgumentCount() { return 1; }
+        protected override int GetArgumentCount()
+        {
+            return 1;
+        }
 
-        protected override Type[] GetArgumentTypes() { return new Type[] { typeof(X) }; }
+        protected override Type[] GetArgumentTypes()
+        {
+            return new Type[] { typeof(X) };
+        }
 
-        protected override int GetParameterCount() { return 2; }
+        protected override int GetParameterCount()
+        {
+            return 2;
+        }
 
-        protected override Type[] GetParameterTypes() { return new Type[] { typeof(P1), typeof(P2) }; }
+        protected override Type[] GetParameterTypes()
+        {
+            return new Type[] { typeof(P1), typeof(P2) };
+        }
 
-        protected override Type GetResultType() { return typeof(R); }
+        protected override Type GetResultType()
+        {
+            return typeof(R);
+        }
 
         protected override object DoCalculate(object[] parameters, object[] arguments)
         {
@@ -118,15 +163,30 @@ namespace Analytics.Functions
     {
         protected abstract R Func(X1 x1, X2 x2);
 
-        protected override int GetArgumentCount() { return 2; }
+        protected override int GetArgumentCount()
+        {
+            return 2;
+        }
 
-        protected override Type[] GetArgumentTypes() { return new Type[] { typeof(X1), typeof(X2) }; }
+        protected override Type[] GetArgumentTypes()
+        {
+            return new Type[] { typeof(X1), typeof(X2) };
+        }
 
-        protected override int GetParameterCount() { return 0; }
+        protected override int GetParameterCount()
+        {
+            return 0;
+        }
 
-        protected override Type[] GetParameterTypes() { return null; }
+        protected override Type[] GetParameterTypes()
+        {
+            return null;
+        }
 
-        protected override Type GetResultType() { return typeof(R); }
+        protected override Type GetResultType()
+        {
+            return typeof(R);
+        }
 
         protected override object DoCalculate(object[] parameters, object[] arguments)
         {
@@ -139,17 +199,35 @@ namespace Analytics.Functions
     /// </summary>
     public abstract class GenericIfFunction<T> : Function
     {
-        protected override string GetName() { return Names.If; }
+        protected override string GetName()
+        {
+            return Names.If;
+        }
 
-        protected override int GetArgumentCount() { return 3; }
+        protected override int GetArgumentCount()
+        {
+            return 3;
+        }
 
-        protected override Type[] GetArgumentTypes() { return new Type[] { Types.BooleanType, typeof(T), typeof(T) }; }
+        protected override Type[] GetArgumentTypes()
+        {
+            return new Type[] { Types.BooleanType, typeof(T), typeof(T) };
+        }
 
-        protected override int GetParameterCount() { return 0; }
+        protected override int GetParameterCount()
+        {
+            return 0;
+        }
 
-        protected override Type[] GetParameterTypes() { return null; }
+        protected override Type[] GetParameterTypes()
+        {
+            return null;
+        }
 
-        protected override Type GetResultType() { return typeof(T); }
+        protected override Type GetResultType()
+        {
+            return typeof(T);
+        }
 
         protected override object DoCalculate(object[] parameters, object[] arguments)
         {

@@ -4,109 +4,334 @@ namespace Analytics.Functions
 {
     // Scalar real functions; their derivatives are known to Expression.
 
+    /// <summary>
+    /// Function of real sine.
+    /// </summary>
     public sealed class RealSine : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.Sine; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.Sine;
+        }
 
-        protected override double Func(double x) { return Math.Sin(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Sin(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real cosine.
+    /// </summary>
     public sealed class RealCosine : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.Cosine; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.Cosine;
+        }
 
-        protected override double Func(double x) { return Math.Cos(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Cos(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real tangent.
+    /// </summary>
     public sealed class RealTangent : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.Tangent; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.Tangent;
+        }
 
-        protected override double Func(double x) { return Math.Tan(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Tan(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real arcsine.
+    /// </summary>
     public sealed class RealArcSine : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.Arcsine; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.Arcsine;
+        }
 
-        protected override double Func(double x) { return Math.Asin(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Asin(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real arccosine.
+    /// </summary>
     public sealed class RealArcCosine : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.Arccosine; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.Arccosine;
+        }
 
-        protected override double Func(double x) { return Math.Acos(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Acos(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real arctangent.
+    /// </summary>
     public sealed class RealArcTangent : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.Arctangent; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.Arctangent;
+        }
 
-        protected override double Func(double x) { return Math.Atan(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Atan(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real hyperbolic sine.
+    /// </summary>
     public sealed class RealHyperbolicSine : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.HyperbolicSine; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.HyperbolicSine;
+        }
 
-        protected override double Func(double x) { return Math.Sinh(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Sinh(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real hyperbolic cosine.
+    /// </summary>
     public sealed class RealHyperbolicCosine : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.HyperbolicCosine; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.HyperbolicCosine;
+        }
 
-        protected override double Func(double x) { return Math.Cosh(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Cosh(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real hyperbolic tangent.
+    /// </summary>
     public sealed class RealHyperbolicTangent : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.HyperbolicTangent; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.HyperbolicTangent;
+        }
 
-        protected override double Func(double x) { return Math.Tanh(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Tanh(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real hyperbolic arcsine.
+    /// </summary>
     public sealed class RealHyperbolicArcSine : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.HyperbolicArcsine; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.HyperbolicArcsine;
+        }
 
-        protected override double Func(double x) { return Mathematics.Functions.Arcsinh(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Mathematics.Functions.Arcsinh(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real hyperbolic arccosine.
+    /// </summary>
     public sealed class RealHyperbolicArcCosine : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.HyperbolicArccosine; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.HyperbolicArccosine;
+        }
 
-        protected override double Func(double x) { return Mathematics.Functions.Arccosh(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Mathematics.Functions.Arccosh(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real hyperbolic arctangent.
+    /// </summary>
     public sealed class RealHyperbolicArcTangent : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.HyperbolicArctangent; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.HyperbolicArctangent;
+        }
 
-        protected override double Func(double x) { return Mathematics.Functions.Arctanh(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Mathematics.Functions.Arctanh(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real exponent.
+    /// </summary>
     public sealed class RealExponent : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.Exponent; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.Exponent;
+        }
 
-        protected override double Func(double x) { return Math.Exp(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Exp(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real natural logarithm.
+    /// </summary>
     public sealed class RealLogarithm : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.Logarithm; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.Logarithm;
+        }
 
-        protected override double Func(double x) { return Math.Log(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Log(x);
+        }
     }
 
+    /// <summary>
+    /// Function of real square root.
+    /// </summary>
     public sealed class RealSqrt : GenericSimpleFunction<double, double>
     {
-        protected override string GetName() { return Names.SquareRoot; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.SquareRoot;
+        }
 
-        protected override double Func(double x) { return Math.Sqrt(x); }
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
+        protected override double Func(double x)
+        {
+            return Math.Sqrt(x);
+        }
     }
 
     /// <summary>
@@ -114,8 +339,17 @@ namespace Analytics.Functions
     /// </summary>
     public sealed class RealRoot : GenericParametricFunction<double, double, double>
     {
-        protected override string GetName() { return Names.Root; }
+        /// <summary>
+        /// Gets name of function.
+        /// </summary>
+        protected override string GetName()
+        {
+            return Names.Root;
+        }
 
+        /// <summary>
+        /// Logic of function.
+        /// </summary>
         protected override double Func(double p, double x)
         {
             // The degree must be a nonnegative integer, as for the array and matrix roots.

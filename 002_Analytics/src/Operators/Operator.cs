@@ -74,7 +74,10 @@ namespace Analytics.Operators
     /// </summary>
     public abstract class PowerOperator : BinaryOperator
     {
-        protected sealed override char GetSign() { return Symbols.PowerOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.PowerOperator;
+        }
     }
 
     /// <summary>
@@ -82,7 +85,10 @@ namespace Analytics.Operators
     /// </summary>
     public abstract class DotOperator : BinaryOperator
     {
-        protected sealed override char GetSign() { return Symbols.DotOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.DotOperator;
+        }
     }
 
     /// <summary>
@@ -90,7 +96,10 @@ namespace Analytics.Operators
     /// </summary>
     public abstract class ApostropheOperator : UnaryOperator
     {
-        protected sealed override char GetSign() { return Symbols.ApostropheOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.ApostropheOperator;
+        }
     }
 
     /// <summary>
@@ -100,11 +109,20 @@ namespace Analytics.Operators
     {
         protected abstract R TypedOperation(T1 operand1, T2 operand2);
 
-        protected override Type GetOperand1Type() { return typeof(T1); }
+        protected override Type GetOperand1Type()
+        {
+            return typeof(T1);
+        }
 
-        protected override Type GetOperand2Type() { return typeof(T2); }
+        protected override Type GetOperand2Type()
+        {
+            return typeof(T2);
+        }
 
-        protected override Type GetReturnType() { return typeof(R); }
+        protected override Type GetReturnType()
+        {
+            return typeof(R);
+        }
 
         protected override object Operation(object operand1, object operand2)
         {
@@ -119,9 +137,15 @@ namespace Analytics.Operators
     {
         protected abstract R TypedOperation(T operand);
 
-        protected override Type GetOperandType() { return typeof(T); }
+        protected override Type GetOperandType()
+        {
+            return typeof(T);
+        }
 
-        protected override Type GetReturnType() { return typeof(R); }
+        protected override Type GetReturnType()
+        {
+            return typeof(R);
+        }
 
         protected override object Operation(object operand)
         {
@@ -133,37 +157,58 @@ namespace Analytics.Operators
 
     public abstract class GenericAddOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.AddOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.AddOperator;
+        }
     }
 
     public abstract class GenericSubtractOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.SubtractOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.SubtractOperator;
+        }
     }
 
     public abstract class GenericMultiplyOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.MultiplyOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.MultiplyOperator;
+        }
     }
 
     public abstract class GenericDivideOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.DivideOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.DivideOperator;
+        }
     }
 
     public abstract class GenericPowerOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.PowerOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.PowerOperator;
+        }
     }
 
     public abstract class GenericCrossOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.CrossOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.CrossOperator;
+        }
     }
 
     public abstract class GenericDotOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.DotOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.DotOperator;
+        }
     }
 
     /// <summary>
@@ -182,57 +227,90 @@ namespace Analytics.Operators
     /// </summary>
     public abstract class GenericMinusOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.SubtractOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.SubtractOperator;
+        }
     }
 
     public abstract class GenericApostropheOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.ApostropheOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.ApostropheOperator;
+        }
     }
 
     public abstract class GenericTildeOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.TildeOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.TildeOperator;
+        }
     }
 
     public abstract class GenericAccentOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.AccentOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.AccentOperator;
+        }
     }
 
     public abstract class GenericAbsoluteOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.AbsoluteOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.AbsoluteOperator;
+        }
     }
 
     public abstract class GenericDeltaOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.DeltaOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.DeltaOperator;
+        }
     }
 
     public abstract class GenericNormOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.NormOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.NormOperator;
+        }
     }
 
     public abstract class GenericNumberOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.NumberOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.NumberOperator;
+        }
     }
 
     public abstract class GenericProductOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.ProductOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.ProductOperator;
+        }
     }
 
     public abstract class GenericSquareRootOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.SquareRootOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.SquareRootOperator;
+        }
     }
 
     public abstract class GenericSumOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.SumOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.SumOperator;
+        }
     }
 
     #endregion

@@ -69,13 +69,25 @@ namespace Analytics.Variables
         {
         }
 
-        protected override Type GetValueType() { return typeof(T); }
+        protected override Type GetValueType()
+        {
+            return typeof(T);
+        }
 
-        protected override object GetValue() { return value; }
+        protected override object GetValue()
+        {
+            return value;
+        }
 
-        protected override void SetValue(object value) { this.value = (T)value; }
+        protected override void SetValue(object value)
+        {
+            this.value = (T)value;
+        }
 
-        protected override string ValueToString() { return value == null ? Symbols.NullValue : value.ToString(); }
+        protected override string ValueToString()
+        {
+            return value == null ? Symbols.NullValue : value.ToString();
+        }
     }
 
     /// <summary>
@@ -83,11 +95,18 @@ namespace Analytics.Variables
     /// </summary>
     public class RealVariable : GenericVariable<double>
     {
-        public RealVariable(string name, double value) : base(name, value) { }
+        public RealVariable(string name, double value) : base(name, value)
+        {
+        }
 
-        public RealVariable(string name) : base(name) { }
+        public RealVariable(string name) : base(name)
+        {
+        }
 
-        protected override string ValueToString() { return Parser.RealToString((double)Value); }
+        protected override string ValueToString()
+        {
+            return Parser.RealToString((double)Value);
+        }
     }
 
     /// <summary>
@@ -95,9 +114,13 @@ namespace Analytics.Variables
     /// </summary>
     public class BooleanVariable : GenericVariable<bool>
     {
-        public BooleanVariable(string name, bool value) : base(name, value) { }
+        public BooleanVariable(string name, bool value) : base(name, value)
+        {
+        }
 
-        public BooleanVariable(string name) : base(name) { }
+        public BooleanVariable(string name) : base(name)
+        {
+        }
     }
 
     /// <summary>
@@ -105,9 +128,13 @@ namespace Analytics.Variables
     /// </summary>
     public class RealArrayVariable : GenericVariable<double[]>
     {
-        public RealArrayVariable(string name, double[] value) : base(name, value) { }
+        public RealArrayVariable(string name, double[] value) : base(name, value)
+        {
+        }
 
-        public RealArrayVariable(string name) : base(name) { }
+        public RealArrayVariable(string name) : base(name)
+        {
+        }
     }
 
     /// <summary>
@@ -115,9 +142,13 @@ namespace Analytics.Variables
     /// </summary>
     public class RealMatrixVariable : GenericVariable<double[,]>
     {
-        public RealMatrixVariable(string name, double[,] value) : base(name, value) { }
+        public RealMatrixVariable(string name, double[,] value) : base(name, value)
+        {
+        }
 
-        public RealMatrixVariable(string name) : base(name) { }
+        public RealMatrixVariable(string name) : base(name)
+        {
+        }
     }
 
     /// <summary>
@@ -125,9 +156,13 @@ namespace Analytics.Variables
     /// </summary>
     public class BooleanArrayVariable : GenericVariable<bool[]>
     {
-        public BooleanArrayVariable(string name, bool[] value) : base(name, value) { }
+        public BooleanArrayVariable(string name, bool[] value) : base(name, value)
+        {
+        }
 
-        public BooleanArrayVariable(string name) : base(name) { }
+        public BooleanArrayVariable(string name) : base(name)
+        {
+        }
     }
 
     /// <summary>
@@ -135,9 +170,13 @@ namespace Analytics.Variables
     /// </summary>
     public class BooleanMatrixVariable : GenericVariable<bool[,]>
     {
-        public BooleanMatrixVariable(string name, bool[,] value) : base(name, value) { }
+        public BooleanMatrixVariable(string name, bool[,] value) : base(name, value)
+        {
+        }
 
-        public BooleanMatrixVariable(string name) : base(name) { }
+        public BooleanMatrixVariable(string name) : base(name)
+        {
+        }
     }
 
     /// <summary>

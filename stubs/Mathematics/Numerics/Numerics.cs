@@ -27,13 +27,6 @@ namespace Mathematics.Numerics
         protected int _dimension;
 
         /// <summary>
-        /// Creates an empty system.
-        /// </summary>
-        protected ConstructedODE()
-        {
-        }
-
-        /// <summary>
         /// Number of equations.
         /// </summary>
         public int Dimension
@@ -126,13 +119,6 @@ namespace Mathematics.Numerics
     /// </summary>
     public class RootFinder
     {
-        /// <summary>
-        /// Creates a root finder.
-        /// </summary>
-        public RootFinder()
-        {
-        }
-
         /// <summary>
         /// Looks for a root of f in [a, b]. When f vanishes at exactly one end, that end is the root.
         /// When f changes sign over the interval a Newton method safeguarded by bisection keeps the

@@ -4,47 +4,74 @@ namespace Analytics.Operators.Collections
 
     public abstract class BaseGenericAndOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.AndOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.AndOperator;
+        }
     }
 
     public abstract class BaseGenericOrOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.OrOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.OrOperator;
+        }
     }
 
     public abstract class BaseGenericGreaterOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.GreaterOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.GreaterOperator;
+        }
     }
 
     public abstract class BaseGenericGreaterorequalOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.GreaterorequalOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.GreaterorequalOperator;
+        }
     }
 
     public abstract class BaseGenericLessOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.LessOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.LessOperator;
+        }
     }
 
     public abstract class BaseGenericLessorequalOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.LessorequalOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.LessorequalOperator;
+        }
     }
 
     public abstract class BaseGenericIdenticallyOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.IdenticallyOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.IdenticallyOperator;
+        }
     }
 
     public abstract class BaseGenericApproximatelyOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.ApproximatelyOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.ApproximatelyOperator;
+        }
     }
 
     public abstract class BaseGenericNotequalOperator<T1, T2, R> : GenericBinaryOperator<T1, T2, R>
     {
-        protected sealed override char GetSign() { return Symbols.NotequalOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.NotequalOperator;
+        }
     }
 
     /// <summary>
@@ -52,6 +79,9 @@ namespace Analytics.Operators.Collections
     /// </summary>
     public abstract class BaseGenericNotOperator<T, R> : GenericUnaryOperator<T, R>
     {
-        protected sealed override char GetSign() { return Symbols.NotOperator; }
+        protected sealed override char GetSign()
+        {
+            return Symbols.NotOperator;
+        }
     }
 }
