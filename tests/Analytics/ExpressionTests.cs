@@ -36,6 +36,7 @@ namespace Scientific.Tests.Analytics
             StringTensor twos = new StringTensor("2");
             Assert.Equal("0", twos.Invariant3());
             Assert.False(twos.Inversed(out _));
+            Assert.False(StringTensor.NaN.Inversed(out _));
 
             Assert.True(StringTensor.SolveVectorSystem(identity, new StringVector("2", "3", "4"), out StringVector x));
             Assert.Equal("(2 3 4)", x.ToString());

@@ -238,8 +238,8 @@ namespace Analytics.LinearAlgebra
         /// </summary>
         public string Invariant3()
         {
-            // Determinant by the rule of Sarrus: Identity gives 1, and any isotropic tensor gives
-            // 0.
+            // Determinant by the rule of Sarrus: Identity gives 1, and any isotropic tensor of
+            // finite entries gives 0.
             return (string)(e11 * e22 * e33 + e21 * e32 * e13 + e12 * e23 * e31 -
                 e31 * e22 * e13 - e11 * e32 * e23 - e12 * e21 * e33);
         }
@@ -376,10 +376,10 @@ namespace Analytics.LinearAlgebra
             // copies it, so SetColumn below never changes the static NaN.
             inverse = NaN;
             string det = this.Invariant3();
-            // Only a determinant whose text is exactly Symbols.ZeroString counts as singular. A
-            // symbolic determinant that is zero but does not reduce to that text goes on to
-            // division by it.
-            if (det == Symbols.ZeroString)
+            // A determinant whose text is exactly Symbols.ZeroString counts as singular, and so
+            // does a tensor with a NaN entry. A symbolic determinant that is zero but does not
+            // reduce to that text goes on to division by it.
+            if (det == Symbols.ZeroString || IsNaN())
             {
                 return false;
             }
