@@ -88,6 +88,7 @@ namespace Scientific.Tests.Numerics
             Assert.Contains("y' = -k*y", s);
             Assert.Contains("z' = t*z + y", s);
             Assert.Contains("k = 3", s);
+            Assert.Null(new ScalarODE("t", new[] { "y" }, new[] { "-y" }, null).Parameters("k"));
         }
 
         // N4
@@ -148,6 +149,18 @@ namespace Scientific.Tests.Numerics
             Assert.Equal(2, pts.Length);
             Assert.Single(pts, p => p.PointType == PointType.Stationary && Math.Abs(p.Variable) < 1e-6);
             Assert.Single(pts, p => p.PointType == PointType.Inflection && Math.Abs(p.Variable) < 1e-6);
+        }
+
+        // f'' is 0 at the minimum of x^4, but f' changes sign across it; with N = 2 it lies on
+        // the shared subinterval end.
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void Analyse_Quartic_FlatMinimumIsMinimum(int n)
+        {
+            var pts = Analyse("x^4", -1, 1, n);
+            Assert.Single(pts, p => p.PointType == PointType.Minimum && Math.Abs(p.Variable) < 1e-6);
+            Assert.DoesNotContain(pts, p => p.PointType == PointType.Inflection);
         }
 
         [Fact]

@@ -57,8 +57,9 @@ namespace Numerics.Analysis
                     {
                         FunctionPoint p;
 
-                        // Zero extrema
-                        if (fdf2.F(root) == 0.0)
+                        // Zero extrema: f'' = 0 marks an inflection unless f' changes sign across the
+                        // zero, looked at one subinterval width to each side (the minimum of x^4 at 0).
+                        if (fdf2.F(root) == 0.0 && fdf.F(root - h) * fdf.F(root + h) >= 0.0)
                         {
                             p.PointType = PointType.Inflection;
                         }
