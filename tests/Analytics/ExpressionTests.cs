@@ -22,7 +22,7 @@ namespace Scientific.Tests.Analytics
             return (double)t.BuildFormula(formula).Calculate();
         }
 
-        // Job A7: StringVector / StringTensor algebra on expression text, as a caller uses it.
+        // StringVector / StringTensor algebra on expression text, as a caller uses it.
         [Fact]
         public void StringVectorsAndTensors_GiveTheStatedValues()
         {
@@ -54,7 +54,7 @@ namespace Scientific.Tests.Analytics
             Assert.Equal("(a b c)", StringVector.Interpolate(v1, new StringVector("d", "f", "g"), "0").ToString());
         }
 
-        // Job N2 through the translator: x^3 gives 3*x^2, then 6*x, and both evaluate.
+        // Through the translator: x^3 gives 3*x^2, then 6*x, and both evaluate.
         [Fact]
         public void Derivative_OfCubeTwice_IsTextTheTranslatorEvaluates()
         {
@@ -107,7 +107,7 @@ namespace Scientific.Tests.Analytics
             Assert.Equal("x^2", Expression.Sqr(x).ToString());
             Assert.True(Expression.Sqrt(Expression.Zero).IsZero());
             Assert.Equal("sqrt(x)", Expression.Sqrt(x).ToString());
-            Assert.Equal("6", ((string)(E("2") * "3")));
+            Assert.Equal("6", E("2") * "3");
         }
 
         [Fact]
@@ -135,7 +135,7 @@ namespace Scientific.Tests.Analytics
             {
                 string printed = E(c[0]);
                 Assert.Equal(c[1], printed);
-                Assert.Equal(printed, (string)E(printed));
+                Assert.Equal(printed, E(printed));
             }
         }
 

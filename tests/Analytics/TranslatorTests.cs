@@ -9,8 +9,9 @@ using Xunit.Sdk;
 namespace Scientific.Tests.Analytics
 {
     /// <summary>
-    /// Jobs A1-A6 of shared/jobs.md, run as a caller runs them: new Translator(), Add(...),
-    /// BuildFormula(...).Calculate(); then the rules they rest on and the error paths.
+    /// Real and boolean arrays and matrices, 3D vectors and tensors and printed values, run as a
+    /// caller runs them: new Translator(), Add(...), BuildFormula(...).Calculate(); then the rules
+    /// they rest on and the error paths.
     /// </summary>
     public class TranslatorTests
     {
@@ -51,7 +52,7 @@ namespace Scientific.Tests.Analytics
         }
 
         [Fact]
-        public void A1_RealArrays()
+        public void RealArrays()
         {
             Translator t = New(("a", new double[] { 1, 2 }), ("b", new double[] { 3, 4 }));
             Eq(t, "a + b", new double[] { 4, 6 });
@@ -78,7 +79,7 @@ namespace Scientific.Tests.Analytics
         }
 
         [Fact]
-        public void A2_RealMatrices()
+        public void RealMatrices()
         {
             Translator t = New(("m", M), ("a", new double[] { 1, 2 }));
             Near(t, "Determinant(m)", -2.0);
@@ -116,7 +117,7 @@ namespace Scientific.Tests.Analytics
         }
 
         [Fact]
-        public void A3_BooleanArraysAndMatrices()
+        public void BooleanArraysAndMatrices()
         {
             Translator t = New(("a", new double[] { 1, 2 }), ("m", M),
                 ("p", new[] { true, false }), ("mb", new[,] { { true, false }, { false, false } }),
@@ -144,7 +145,7 @@ namespace Scientific.Tests.Analytics
         }
 
         [Fact]
-        public void A4_Vectors3D()
+        public void Vectors3D()
         {
             Translator t = New(("w", new Vector3D(0, 2, 0)));
             t.Add(new Vector3DVariable("v", new Vector3D(3, 0, 4)));
@@ -168,7 +169,7 @@ namespace Scientific.Tests.Analytics
         }
 
         [Fact]
-        public void A5_Tensors3D()
+        public void Tensors3D()
         {
             Translator t = new Translator();
             t.Add(new Tensor3DVariable("T", new Tensor3D(1, 2, 0, 0, 1, 0, 0, 0, 2)));
@@ -198,7 +199,7 @@ namespace Scientific.Tests.Analytics
         }
 
         [Fact]
-        public void A6_PrintingValues()
+        public void PrintingValues()
         {
             Translator t = New(("m", M), ("a", new double[] { 1.5, 2 }),
                 ("p", new[] { true, false }), ("mb", new[,] { { true }, { false } }));

@@ -30,7 +30,6 @@ namespace Scientific.Tests.Numerics
             for (int i = 0; i < expected.Length; i++) Assert.Equal(expected[i], actual[i], 9);
         }
 
-        // N1
         [Fact]
         public void SymbolicFunctions_WithParameter_Evaluate()
         {
@@ -46,7 +45,6 @@ namespace Scientific.Tests.Numerics
             Assert.Equal(3.0, (double)g.Parameters("k").Value);
         }
 
-        // N2
         [Fact]
         public void Derivative_OfCube_Twice()
         {
@@ -59,7 +57,7 @@ namespace Scientific.Tests.Numerics
             }
         }
 
-        // N3: -1 and 0 lie on shared subinterval ends, so they are found twice and kept once.
+        // -1 and 0 lie on shared subinterval ends, so they are found twice and kept once.
         [Fact]
         public void Analyse_CubicMinusLinear_ZerosAndExtremaOnce()
         {
@@ -77,7 +75,6 @@ namespace Scientific.Tests.Numerics
             Assert.Equal(2, max.Value, 9);
         }
 
-        // N4
         [Fact]
         public void ScalarODE_WithParameter_EvaluatesAndPrints()
         {
@@ -91,7 +88,6 @@ namespace Scientific.Tests.Numerics
             Assert.Null(new ScalarODE("t", new[] { "y" }, new[] { "-y" }, null).Parameters("k"));
         }
 
-        // N4
         [Fact]
         public void VectorODE_WithParameter_Evaluates()
         {
@@ -100,7 +96,7 @@ namespace Scientific.Tests.Numerics
             Near(new[] { -1.0, -4.0, -7.0 }, ode.ODEF(2, new[] { 1.0, 2.0, 3.0 }));
         }
 
-        // N5: the comment's example, Polynomial Mixed order 5 is 1, v, v^-1, v^2, v^-2.
+        // The comment's example, Polynomial Mixed order 5 is 1, v, v^-1, v^2, v^-2.
         [Fact]
         public void Polynomial_Mixed_ModelIsSumOfCommentedFunctions()
         {
@@ -111,7 +107,6 @@ namespace Scientific.Tests.Numerics
             Assert.Equal(1 + 2 * 2 + 3 * 0.5 + 4 * 4 + 5 * 0.25, b.F(new[] { 2.0 }, new[] { 1.0, 2, 3, 4, 5 }), 9);
         }
 
-        // N6
         [Fact]
         public void NonlinearBases_ModelsEvaluate()
         {
@@ -138,7 +133,6 @@ namespace Scientific.Tests.Numerics
             Assert.Equal(4 + 10 + 18 + 6, vb.F(new[] { 1.0, 2, 3 }, new[] { 4.0, 5, 6 }), 9);
         }
 
-        // Rules: analysis
         // With N = 2 the zero lies on the shared subinterval end, which is returned as it is.
         [Theory]
         [InlineData(3)]
@@ -172,7 +166,6 @@ namespace Scientific.Tests.Numerics
             Assert.Null(Analyse("sqrt(x) - 2", -1, 1, 1));
         }
 
-        // Rules: error paths
         [Fact]
         public void NonRealFormula_ThrowsArgumentType()
         {
@@ -192,7 +185,7 @@ namespace Scientific.Tests.Numerics
             Assert.Throws<ArgumentCountException>(() => new ScalarODE("t", new[] { "y", "z" }, new[] { "-y" }, null));
         }
 
-        // Rules: Linear / Negative / Mixed indexing, for powers and for exponents.
+        // Linear / Negative / Mixed indexing, for powers and for exponents.
         [Fact]
         public void Indexing_LinearNegativeMixed()
         {
@@ -204,7 +197,7 @@ namespace Scientific.Tests.Numerics
             Near(new[] { 1.0, e, 1 / e, e * e, 1 / (e * e) }, Functions(new MixedExponentBasis("v", "c", 5), 1));
         }
 
-        // Rules: Even gives sines, Odd cosines, Mixed sine then cosine per frequency.
+        // Even gives sines, Odd cosines, Mixed sine then cosine per frequency.
         [Fact]
         public void Fourier_EvennessChoosesSineOrCosine()
         {
@@ -217,7 +210,7 @@ namespace Scientific.Tests.Numerics
                 Functions(new Fourier("v", "c", 5, 2, M.Evenness.Mixed), v));
         }
 
-        // Rules: order 6 gives 1, S1, C1, S1*C1, S2, C2 (S of x with L1, C of y with L2).
+        // order 6 gives 1, S1, C1, S1*C1, S2, C2 (S of x with L1, C of y with L2).
         [Fact]
         public void Fourier2D_OrderingAndEvennessPerVariable()
         {
