@@ -38,15 +38,15 @@ namespace Numerics.Analysis
             {
                 for (int n = 1; n <= N; n++)
                 {
-                    double extr = double.NaN;
+                    double zero = double.NaN;
                     // Looks for a zero of f, using f' as its derivative; a hit is stored with type
                     // Stationary.
-                    if (solver.Solve(ff, fdf, x1 + (n - 1) * h, x1 + n * h, opt, ref extr).Converged)
+                    if (solver.Solve(ff, fdf, x1 + (n - 1) * h, x1 + n * h, opt, ref zero).Converged)
                     {
                         FunctionPoint p; 
                         p.PointType = PointType.Stationary;
-                        p.Variable = extr;
-                        p.Value = f.F(extr);
+                        p.Variable = zero;
+                        p.Value = f.F(zero);
                         pts[k] = p;
                         k++;
                     }
@@ -67,7 +67,7 @@ namespace Numerics.Analysis
                         {
                             double z1, z2;
                             z1 = fdf.F(x1 + (n - 1) * h);
-                            z2 = fdf.F((x1 + n * h));
+                            z2 = fdf.F(x1 + n * h);
 
                             // Same sign at both ends means f' does not change sign across the
                             // zero, so it is taken as an inflection.
@@ -112,20 +112,20 @@ namespace Numerics.Analysis
 
                 for (int n = 1; n < k; n++)
                 {
-                    bool ok = false;
+                    bool duplicate = false;
 
                     for (int j = i - 1; j >= 0; j--)
                     {
                         // Neighbouring subintervals can find the same point at a shared endpoint;
                         // points of the same type within 4 * Precision of a kept one are dropped.
-                        if (Math.Abs((pts[n].Variable - res[j].Variable)) < 4.0 * opt.Precision && pts[n].PointType == res[j].PointType)
+                        if (Math.Abs(pts[n].Variable - res[j].Variable) < 4.0 * opt.Precision && pts[n].PointType == res[j].PointType)
                         {
-                            ok = true;
+                            duplicate = true;
                             break;
                         }
                     }
 
-                    if (!ok)
+                    if (!duplicate)
                     {
                         res[i] = pts[n];
                         i++;

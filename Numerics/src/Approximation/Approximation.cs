@@ -343,8 +343,8 @@ namespace Numerics.Approximation
             // 
             LiteralExpression e = new LiteralExpression(exponentBase.ToString());
             // variables[0] is the single variable handed to the 1-D base.
-            Analytics.Expression v = (Analytics.Expression)variables[0];
-            Analytics.Expression exp = (Analytics.Expression)e.Reconstruct();
+            Analytics.Expression v = variables[0];
+            Analytics.Expression exp = e.Reconstruct();
             for (int i = 0; i < order; i++)
             {
                 // Zeroth Order Basis -> a_1 * g0(x) where g0(x) = 1
@@ -364,11 +364,11 @@ namespace Numerics.Approximation
                         // Even power index (-) odd power index (+)
                         if (i % 2 == 0) index = -index;
                     }
-                    Analytics.Expression pwr = (Analytics.Expression)index.ToString();
+                    Analytics.Expression pwr = index.ToString();
                     // In C# the ^ operator binds looser than *, so this reads exp ^ (pwr * v),
                     // which is base^(index·v). Putting parentheses around exp ^ pwr would change
                     // the basis.
-                    bf[i] = ((string)(exp ^ pwr * v));
+                    bf[i] = exp ^ pwr * v;
                 }
             }
             return bf;
@@ -483,8 +483,8 @@ namespace Numerics.Approximation
             string[] bf = new string[order];
             // 2*Pi/L
             BaseExpression ws = BaseExpression.Build(translator.Context, "2*Pi/" + parameters[0]);
-            Analytics.Expression v = (Analytics.Expression)variables[0];
-            Analytics.Expression w = (Analytics.Expression)ws.Reconstruct();
+            Analytics.Expression v = variables[0];
+            Analytics.Expression w = ws.Reconstruct();
             for (int i = 0; i < order; i++)
             {
                 // Zeroth Order Basis -> a_1 * g0(x) where g0(x) = 1
@@ -510,9 +510,9 @@ namespace Numerics.Approximation
                         if (i % 2 == 0) name = Names.Cosine;
                     }
 
-                    Analytics.Expression pwr = (Analytics.Expression)index.ToString();
+                    Analytics.Expression pwr = index.ToString();
                     bf[i] = Builder.BuildFunction(name, null, new
-                        System.Collections.Generic.List<string>(new string[] { (string)(w * (pwr * v)) }));
+                        System.Collections.Generic.List<string>(new string[] { w * (pwr * v) }));
                 }
             }
             return bf;
@@ -579,13 +579,13 @@ namespace Numerics.Approximation
             if (order == 0) return null;
             string[] bf = new string[order];
             // Variables
-            Analytics.Expression p = (Analytics.Expression)variables[0]; //x
-            Analytics.Expression q = (Analytics.Expression)variables[1]; //y
+            Analytics.Expression p = variables[0]; //x
+            Analytics.Expression q = variables[1]; //y
             // Fundamental frequencies
-            Analytics.Expression w1 = (Analytics.Expression)("2" + Symbols.MultiplyOperator.ToString()
-                             + Symbols.PiName + Symbols.DivideOperator.ToString() + Parameters[0]);
-            Analytics.Expression w2 = (Analytics.Expression)("2" + Symbols.MultiplyOperator.ToString()
-                             + Symbols.PiName + Symbols.DivideOperator.ToString() + Parameters[1]);
+            Analytics.Expression w1 = "2" + Symbols.MultiplyOperator.ToString()
+                             + Symbols.PiName + Symbols.DivideOperator.ToString() + Parameters[0];
+            Analytics.Expression w2 = "2" + Symbols.MultiplyOperator.ToString()
+                             + Symbols.PiName + Symbols.DivideOperator.ToString() + Parameters[1];
 
             // S holds factors of the first variable (L1, evenness1) and C holds factors of the
             // second (L2, evenness2); either array may contain sines or cosines. Half the order is
@@ -601,21 +601,21 @@ namespace Numerics.Approximation
             Analytics.Expression[] C = new Analytics.Expression[vDim];
 
             // First order
-            S[0] = (Analytics.Expression)Symbols.UnitString;
+            S[0] = Symbols.UnitString;
             // Index 0 of both arrays is the unit function, so a product with it carries only the
             // other variable's factor.
-            C[0] = (Analytics.Expression)Symbols.UnitString;
+            C[0] = Symbols.UnitString;
 
             for (int i = 1; i < vDim; i++)
             {
                 // Individual Cosine or Sine
-                string napx = Names.Sine;
-                string nbpx = Names.Sine;
+                string nameS = Names.Sine;
+                string nameC = Names.Sine;
                 int indexS = i;
                 int indexC = i;
 
                 // Order (+) to all cosine
-                if (evenness1 == Mathematics.Evenness.Odd) napx = Names.Cosine;
+                if (evenness1 == Mathematics.Evenness.Odd) nameS = Names.Cosine;
                 // Order (+)(-)(+)
                 else if (evenness1 == Mathematics.Evenness.Mixed)
                 {
@@ -623,26 +623,26 @@ namespace Numerics.Approximation
                     // may use different evenness schemes.
                     indexS = (i + 1) / 2;
                     // Even order
-                    if (i % 2 == 0) napx = Names.Cosine;
+                    if (i % 2 == 0) nameS = Names.Cosine;
                 }
 
                 // Order (+) to all cosine
-                if (evenness2 == Mathematics.Evenness.Odd) nbpx = Names.Cosine;
+                if (evenness2 == Mathematics.Evenness.Odd) nameC = Names.Cosine;
                 // Order (+)(-)(+)
                 else if (evenness2 == Mathematics.Evenness.Mixed)
                 {
                     indexC = (i + 1) / 2;
                     // Even order
-                    if (i % 2 == 0) nbpx = Names.Cosine;
+                    if (i % 2 == 0) nameC = Names.Cosine;
                 }
 
                 // Build expression
-                Analytics.Expression wn = (Analytics.Expression)indexS.ToString();
-                Analytics.Expression wb = (Analytics.Expression)indexC.ToString();
-                S[i] = (Analytics.Expression)Builder.BuildFunction(napx, null, new
-                        System.Collections.Generic.List<string>(new string[] { (string)(w1 * (wn * p)) }));
-                C[i] = (Analytics.Expression)Builder.BuildFunction(nbpx, null, new
-                        System.Collections.Generic.List<string>(new string[] { (string)(w2 * (wb * q)) }));
+                Analytics.Expression pwrS = indexS.ToString();
+                Analytics.Expression pwrC = indexC.ToString();
+                S[i] = Builder.BuildFunction(nameS, null, new
+                        System.Collections.Generic.List<string>(new string[] { w1 * (pwrS * p) }));
+                C[i] = Builder.BuildFunction(nameC, null, new
+                        System.Collections.Generic.List<string>(new string[] { w2 * (pwrC * q) }));
             }
 
             // Zeroth Order Basis -> a_1 * g0(x) where g0(x) = 1
@@ -657,12 +657,12 @@ namespace Numerics.Approximation
             {
                 for (int k = 0; k <= i; k++)
                 {
-                    bf[index] = (string)(S[i] * C[k]);
+                    bf[index] = S[i] * C[k];
                     index++;
                     if (index >= order) break;
                     // The diagonal pair has no mirror term, so it is added only once.
                     if (k == i) continue;
-                    bf[index] = (string)(S[k] * C[i]);
+                    bf[index] = S[k] * C[i];
                     index++;
                     if (index >= order) break;
                 }
@@ -738,7 +738,7 @@ namespace Numerics.Approximation
             if (order == 0) return null;
             // General case order >= 1
             string[] bf = new string[order];
-            Analytics.Expression v = (Analytics.Expression)variables[0];
+            Analytics.Expression v = variables[0];
             for (int i = 0; i < order; i++)
             {
                 // Zeroth Order Basis -> a_1 * g0(x) where g0(x) = 1
@@ -755,8 +755,8 @@ namespace Numerics.Approximation
                         // Even power index (-) odd power index (+)
                         if (i % 2 == 0) index = -index;
                     }
-                    Analytics.Expression pwr = (Analytics.Expression)index.ToString();
-                    bf[i] = ((string)(v ^ pwr));
+                    Analytics.Expression pwr = index.ToString();
+                    bf[i] = v ^ pwr;
                 }
             }
             return bf;
@@ -805,15 +805,15 @@ namespace Numerics.Approximation
             if (variables == null || variables.Length == 0 || coefficients == null || coefficients.Length == 0)
                 return string.Empty;
 
-            Analytics.Expression x = (Analytics.Expression)variables[0];
-            Analytics.Expression c1 = (Analytics.Expression)coefficients[0];
+            Analytics.Expression x = variables[0];
+            Analytics.Expression c1 = coefficients[0];
             // The cast binds before *, so this is c2·x. Coefficients are read by position, with c1
             // first.
             Analytics.Expression cx = (Analytics.Expression)coefficients[1] * x;
 
             // The parentheses are required. Since ^ binds looser than * in C#, without them the
             // result would be (c1·e)^(c2·x).
-            return ((string)(c1 * ((Analytics.Expression)Symbols.EulerString ^ cx)));
+            return c1 * ((Analytics.Expression)Symbols.EulerString ^ cx);
 
         }
 
@@ -840,12 +840,12 @@ namespace Numerics.Approximation
             if (variables == null || variables.Length == 0 || coefficients == null || coefficients.Length == 0)
                 return string.Empty;
 
-            Analytics.Expression x = (Analytics.Expression)variables[0];
-            Analytics.Expression a = (Analytics.Expression)coefficients[0];
-            Analytics.Expression b = (Analytics.Expression)coefficients[1];
+            Analytics.Expression x = variables[0];
+            Analytics.Expression a = coefficients[0];
+            Analytics.Expression b = coefficients[1];
 
             // Parenthesised for the same precedence reason, giving a·(x^b) rather than (a·x)^b.
-            return ((string)(a * (x ^ b)));
+            return a * (x ^ b);
         }
 
         /// <summary>
@@ -873,18 +873,18 @@ namespace Numerics.Approximation
 
             // Coefficients 0 and 1 belong to the x term and 2 and 3 to the y term, matching c1..c4
             // in the constructor.
-            Analytics.Expression x = (Analytics.Expression)variables[0];
-            Analytics.Expression c1 = (Analytics.Expression)coefficients[0];
+            Analytics.Expression x = variables[0];
+            Analytics.Expression c1 = coefficients[0];
             Analytics.Expression c1x = (Analytics.Expression)coefficients[1] * x;
 
-            Analytics.Expression y = (Analytics.Expression)variables[1];
-            Analytics.Expression c2 = (Analytics.Expression)coefficients[2];
+            Analytics.Expression y = variables[1];
+            Analytics.Expression c2 = coefficients[2];
             Analytics.Expression c2y = (Analytics.Expression)coefficients[3] * y;
 
-            Analytics.Expression p1 = (Analytics.Expression)(c1 * ((Analytics.Expression)Symbols.EulerString ^ c1x));
-            Analytics.Expression p2 = (Analytics.Expression)(c2 * ((Analytics.Expression)Symbols.EulerString ^ c2y));
+            Analytics.Expression p1 = c1 * ((Analytics.Expression)Symbols.EulerString ^ c1x);
+            Analytics.Expression p2 = c2 * ((Analytics.Expression)Symbols.EulerString ^ c2y);
 
-            return ((string)(p1 + p2));
+            return p1 + p2;
         }
 
         /// <summary>
@@ -913,16 +913,16 @@ namespace Numerics.Approximation
             if (variables == null || variables.Length == 0 || coefficients == null || coefficients.Length == 0)
                 return string.Empty;
 
-            Analytics.Expression x = (Analytics.Expression)variables[0];
+            Analytics.Expression x = variables[0];
             Analytics.Expression c1x = (Analytics.Expression)coefficients[0] * x;
 
             Analytics.Expression c2x = (Analytics.Expression)coefficients[1] * x;
-            Analytics.Expression p1 = (Analytics.Expression)Builder.BuildFunction(Names.Sine, null, new
-                        System.Collections.Generic.List<string>(new string[] { (string)(c1x) }));
+            Analytics.Expression p1 = Builder.BuildFunction(Names.Sine, null, new
+                        System.Collections.Generic.List<string>(new string[] { c1x }));
             // The cast applies to the Euler symbol first, so this is e^(c2·x).
             Analytics.Expression p2 = (Analytics.Expression)Symbols.EulerString ^ c2x;
 
-            return ((string)(p1 * p2));
+            return p1 * p2;
         }
 
         /// <summary>

@@ -285,8 +285,7 @@ namespace Numerics.ODE
             double[] ydot = new double[len];
             for (int i = 0; i < len; i++)
             {
-                double r = (double)_formulae[i].Calculate();
-                ydot[i] = r;
+                ydot[i] = (double)_formulae[i].Calculate();
             }
 
             return ydot;
@@ -307,7 +306,7 @@ namespace Numerics.ODE
             // This runs after the base constructor, so the translator already holds t and the
             // parameters if it throws.
             if (lvars == 0 || lvars != leqns)
-                throw new ArgumentCountException((leqns == 0 ? 1 : leqns), lvars);
+                throw new ArgumentCountException(leqns == 0 ? 1 : leqns, lvars);
             // The function variables must exist in the translator before ConstructODE parses the
             // equations.
             CreateFunctionVariables(fv);
