@@ -347,7 +347,7 @@ namespace Analytics
         {
             BaseExpression u = function.Arguments[0];
             BaseExpression one = Number(1), square = Power(u, Number(2));
-            switch (function.Parameters.Length == 0 ? function.Name : function.Parameters.Length == 1 ? function.Name + "{}" : null)
+            switch (function.Parameters.Length == 0 ? function.Name : function.Parameters.Length == 1 ? function.Name + Elements.ParameterBrackets : null)
             {
                 case Names.Sine: return Call(Names.Cosine, u);
                 case Names.Cosine: return Negate(Call(Names.Sine, u));
@@ -364,7 +364,7 @@ namespace Analytics
                 case Names.Exponent: return function;
                 case Names.Logarithm: return Divide(one, u);
                 case Names.SquareRoot: return Divide(one, Multiply(Number(2), function));
-                case Names.Root + "{}": return Divide(function, Multiply(function.Parameters[0], u));
+                case Names.Root + Elements.ParameterBrackets: return Divide(function, Multiply(function.Parameters[0], u));
                 default: return null;
             }
         }

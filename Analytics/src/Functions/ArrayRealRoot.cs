@@ -18,8 +18,8 @@ namespace Analytics.Functions
 			{
 				Utilities.CheckNonnegativeArgument(pv, Name);
 				Utilities.CheckIntegerArgument(pv, Name);
-				int pi = (int)Math.Round(pv);
-				return Mathematics.Functions.Root(x, pi);
+				int n = (int)Math.Round(pv);
+				return Mathematics.Functions.Root(x, n);
 			}).Data;
 		}
 	}

@@ -19,8 +19,8 @@ namespace Analytics.Functions
 			{
 				Utilities.CheckNonnegativeArgument(pv, Name);
 				Utilities.CheckIntegerArgument(pv, Name);
-				int pi = (int)Math.Round(pv);
-				return Mathematics.Functions.Root(xv, pi);
+				int n = (int)Math.Round(pv);
+				return Mathematics.Functions.Root(xv, n);
 			}).Data;
 		}
 	}

@@ -70,8 +70,8 @@ namespace Analytics.Functions
             Utilities.CheckIntegerArgument(p1, this.Name);
             Utilities.CheckIntegerArgument(p2, this.Name);
 
-            int i = ((int)Math.Round(p1));
-            int j = ((int)Math.Round(p2));
+            int i = (int)Math.Round(p1);
+            int j = (int)Math.Round(p2);
 
             RMatrix matrix = new RMatrix(x);
 

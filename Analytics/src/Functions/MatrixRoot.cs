@@ -30,8 +30,8 @@ namespace Analytics.Functions
                                     Utilities.CheckIntegerArgument(pv, Name);
                                     // The checked value is rounded to the nearest int, so 3.0
                                     // gives a degree of 3.
-                                    int p2 = (int)Math.Round(pv);
-                                    return global::Mathematics.Functions.Root(xv, p2);
+                                    int n = (int)Math.Round(pv);
+                                    return Mathematics.Functions.Root(xv, n);
                                 }).Data;
         }
     }

@@ -17,10 +17,10 @@ namespace Analytics.Functions
 			// is empty.
 			Utilities.CheckNonnegativeArgument(p, Name);
 			Utilities.CheckIntegerArgument(p, Name);
-			int pi = (int)Math.Round(p);
+			int n = (int)Math.Round(p);
 			return Vector.Func(new Vector(x), delegate (double xv)
 			{
-				return Mathematics.Functions.Root(xv, pi);
+				return Mathematics.Functions.Root(xv, n);
 			}).Data;
 		}
 	}

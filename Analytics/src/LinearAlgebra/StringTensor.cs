@@ -222,7 +222,7 @@ namespace Analytics.LinearAlgebra
         public string Invariant1()
         {
             // Trace: Identity gives 1 + 1 + 1 = 3.
-            return (string)(e11 + e22 + e33);
+            return e11 + e22 + e33;
         }
         /// <summary>
         /// Computes the second invariant of this tensor.
@@ -230,8 +230,8 @@ namespace Analytics.LinearAlgebra
         public string Invariant2()
         {
             // Sum of the three principal 2×2 minors: Identity gives 3.
-            return (string)(e11 * e22 - e21 * e12 +
-                (e11 * e33 - e31 * e13) + (e22 * e33 - e32 * e23));
+            return e11 * e22 - e21 * e12 +
+                (e11 * e33 - e31 * e13) + (e22 * e33 - e32 * e23);
         }
         /// <summary>
         /// Computes the third invariant of this tensor.
@@ -240,8 +240,8 @@ namespace Analytics.LinearAlgebra
         {
             // Determinant by the rule of Sarrus: Identity gives 1, and any isotropic tensor of
             // finite entries gives 0.
-            return (string)(e11 * e22 * e33 + e21 * e32 * e13 + e12 * e23 * e31 -
-                e31 * e22 * e13 - e11 * e32 * e23 - e12 * e21 * e33);
+            return e11 * e22 * e33 + e21 * e32 * e13 + e12 * e23 * e31 -
+                e31 * e22 * e13 - e11 * e32 * e23 - e12 * e21 * e33;
         }
         /// <summary>
         /// Multiplies all the components of this tensor by given value.

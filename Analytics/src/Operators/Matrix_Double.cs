@@ -177,7 +177,7 @@ namespace Analytics.Operators
             RMatrix left = new RMatrix(operand1);
             RMatrix right = new RMatrix(operand2);
 
-            return (RMatrix.Division(left, right)).Data;
+            return RMatrix.Division(left, right).Data;
         }
     }
 
@@ -190,7 +190,7 @@ namespace Analytics.Operators
         {
             RMatrix right = new RMatrix(operand2);
 
-            return (RMatrix.Division(operand1, right)).Data;
+            return RMatrix.Division(operand1, right).Data;
         }
     }
 
@@ -204,7 +204,7 @@ namespace Analytics.Operators
             Vector left = new Vector(operand1);
             RMatrix right = new RMatrix(operand2);
 
-            return (RMatrix.Division(left, right)).Data;
+            return RMatrix.Division(left, right).Data;
         }
     }
 
@@ -218,7 +218,7 @@ namespace Analytics.Operators
             RMatrix left = new RMatrix(operand1);
             Vector right = new Vector(operand2);
 
-            return (RMatrix.Division(left, right)).Data;
+            return RMatrix.Division(left, right).Data;
         }
     }
 
@@ -232,7 +232,7 @@ namespace Analytics.Operators
             RMatrix left = new RMatrix(operand1);
             RMatrix right = new RMatrix(operand2);
 
-            return (RMatrix.Power(left, right)).Data;
+            return RMatrix.Power(left, right).Data;
         }
     }
 
@@ -245,7 +245,7 @@ namespace Analytics.Operators
         {
             RMatrix left = new RMatrix(operand1);
 
-            return (RMatrix.Power(left, operand2)).Data;
+            return RMatrix.Power(left, operand2).Data;
         }
     }
 
@@ -258,7 +258,7 @@ namespace Analytics.Operators
         {
             RMatrix right = new RMatrix(operand2);
 
-            return (RMatrix.Power(operand1, right)).Data;
+            return RMatrix.Power(operand1, right).Data;
         }
     }
 

@@ -31,8 +31,7 @@ namespace Analytics.Operators
             // value is rounded because a value such as 2.9999999 passes the check.
             Analytics.Utilities.CheckIntegerArgument(power, "Tensor3D power");
             int power_ = (int)System.Math.Round(power);
-            Mathematics.LA.Tensor3D result = tensor.Power(power_);
-            return result;
+            return tensor.Power(power_);
         }
     }
 }

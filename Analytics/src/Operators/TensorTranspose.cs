@@ -22,8 +22,8 @@ namespace Analytics.Operators
 
         protected override object Operation(object operand)
         {
-            Mathematics.LA.Tensor3D mtr = (Mathematics.LA.Tensor3D)operand;
-            return mtr.Transposed();
+            Mathematics.LA.Tensor3D tensor = (Mathematics.LA.Tensor3D)operand;
+            return tensor.Transposed();
         }
     }// class TensorTranspose
 }// namespace Analytics.Operators
