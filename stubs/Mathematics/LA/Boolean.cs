@@ -90,7 +90,7 @@ namespace Mathematics.LA
         /// </summary>
         public static BVector operator &(BVector a, bool x)
         {
-            return Zip(a, new BVector(CheckedLength(a), x), (p, q) => p & q);
+            return Zip(a, new BVector(a._data.Length, x), (p, q) => p & q);
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace Mathematics.LA
         /// </summary>
         public static BVector operator &(bool x, BVector a)
         {
-            return Zip(new BVector(CheckedLength(a), x), a, (p, q) => p & q);
+            return Zip(new BVector(a._data.Length, x), a, (p, q) => p & q);
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace Mathematics.LA
         /// </summary>
         public static BVector operator |(BVector a, bool x)
         {
-            return Zip(a, new BVector(CheckedLength(a), x), (p, q) => p | q);
+            return Zip(a, new BVector(a._data.Length, x), (p, q) => p | q);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace Mathematics.LA
         /// </summary>
         public static BVector operator |(bool x, BVector a)
         {
-            return Zip(new BVector(CheckedLength(a), x), a, (p, q) => p | q);
+            return Zip(new BVector(a._data.Length, x), a, (p, q) => p | q);
         }
 
         /// <summary>
@@ -331,11 +331,6 @@ namespace Mathematics.LA
         internal static bool IsApproxEqual(double a, double b)
         {
             return Math.Abs(a - b) <= 1e-10 * Math.Max(1.0, Math.Max(Math.Abs(a), Math.Abs(b)));
-        }
-
-        private static int CheckedLength(BVector a)
-        {
-            return a._data.Length;
         }
 
         private static Vector ToVector(BVector a)
